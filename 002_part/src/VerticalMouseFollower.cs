@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class VerticalMouseFollower : MonoBehaviour
+{
+    public Camera cam;
+
+    private float maxWidth;
+    private bool canControl;
+
+    void Start()
+    {
+        if(cam == null)
+        {
+            cam = Camera.main;
+        }
+
+        // World position of the top-right screen corner; its y minus the renderer's half-height
+        // gives the clamp limit.
+        Vector3 upperCalBoundary = new Vector3(Screen.width, Screen.height, 0.0f);
+        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCalBoundary);
+
+        float boInExtent = GetComponent<Renderer>().bounds.extents.y;
+        maxWidth = targetWidth.y - boInExtent;
+        canControl = false;
+    }
+    void FixedUpdate()
+    {
+        Vector3 targetPosition = cam.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 movePosition = new Vector3(targetPosition.y, 0.0f, 0.0f);
+
+        // Keeps the value within ±maxWidth, e.g. corner 5 and extent 0.5 give -4.5 to 4.5.
+        float newXPosition = Mathf.Clamp(movePosition.x, -maxWidth, maxWidth);
+        movePosition = new Vector3(movePosition.y, newXPosition, movePosition.z);
+
+        // MovePosition inside FixedUpdate moves the body through physics, so collisions still
+        // register.
+        GetComponent<Rigidbody2D>().MovePosition(movePosition);
+    }
+
+    public void ToggleControl(bool toggle)
+    {
+        canControl = toggle;
+    }
+}
