@@ -57,7 +57,6 @@ public class BallLevel1 : MonoBehaviour {
 				PlayerPrefs.SetInt("1Done",1);
 
 				AdmobVNTIS_Interstitial._showInterstitialImmediately();
-				AdmobVNTIS_Interstitial._showInterstitialImmediately();
 			}
 		   
 			bubbleSound.Play();
