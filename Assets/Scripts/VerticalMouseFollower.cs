@@ -4,7 +4,7 @@ public class VerticalMouseFollower : MonoBehaviour
 {
     public Camera cam;
 
-    private float maxWidth;
+    private float maxHeight;
     private bool canControl;
 
     void Start()
@@ -16,11 +16,11 @@ public class VerticalMouseFollower : MonoBehaviour
 
         // World position of the top-right screen corner; its y minus the renderer's half-height
         // gives the clamp limit.
-        Vector3 upperCalBoundary = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCalBoundary);
+        Vector3 screenCorner = new Vector3(Screen.width, Screen.height, 0.0f);
+        Vector3 worldCorner = cam.ScreenToWorldPoint(screenCorner);
 
-        float boInExtent = GetComponent<Renderer>().bounds.extents.y;
-        maxWidth = targetWidth.y - boInExtent;
+        float halfHeight = GetComponent<Renderer>().bounds.extents.y;
+        maxHeight = worldCorner.y - halfHeight;
         canControl = false;
     }
     void FixedUpdate()
@@ -28,9 +28,9 @@ public class VerticalMouseFollower : MonoBehaviour
         Vector3 targetPosition = cam.ScreenToWorldPoint(Input.mousePosition);
         Vector3 movePosition = new Vector3(targetPosition.y, 0.0f, 0.0f);
 
-        // Keeps the value within ±maxWidth, e.g. corner 5 and extent 0.5 give -4.5 to 4.5.
-        float newXPosition = Mathf.Clamp(movePosition.x, -maxWidth, maxWidth);
-        movePosition = new Vector3(movePosition.y, newXPosition, movePosition.z);
+        // Keeps the value within ±maxHeight, e.g. corner 5 and extent 0.5 give -4.5 to 4.5.
+        float newYPosition = Mathf.Clamp(movePosition.x, -maxHeight, maxHeight);
+        movePosition = new Vector3(movePosition.y, newYPosition, movePosition.z);
 
         // MovePosition inside FixedUpdate moves the body through physics, so collisions still
         // register.

@@ -13,12 +13,12 @@ public class knife_VS_Fruit_Countroller : MonoBehaviour {
             cam = Camera.main;
         }
 
-        Vector3 upperCalBoundary = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCalBoundary);
+        Vector3 screenCorner = new Vector3(Screen.width, Screen.height, 0.0f);
+        Vector3 worldCorner = cam.ScreenToWorldPoint(screenCorner);
 
         // Half-width of the sprite, so its edge stops at the screen edge rather than its centre.
-        float boInExtent = GetComponent<Renderer>().bounds.extents.x;
-        maxWidth = targetWidth.x - boInExtent;
+        float halfWidth = GetComponent<Renderer>().bounds.extents.x;
+        maxWidth = worldCorner.x - halfWidth;
         canControl = false;
     }
     void FixedUpdate()
