@@ -15,15 +15,15 @@ public class MouseDragRotator : MonoBehaviour
 			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit) && hit.collider.tag == "Drags")
 			{
-				float temp = hit.point.y;
+				float hitCoordinate = hit.point.y;
 				Quaternion quat = transform.rotation;
 				// Writes the raw quaternion component, not an angle; Unity normalizes the
 				// quaternion on assignment, so y changes before x is applied.
-				quat.y = temp;
+				quat.y = hitCoordinate;
 				transform.rotation = quat;
-				temp = hit.point.x;
+				hitCoordinate = hit.point.x;
 				quat = transform.rotation;
-				quat.x = temp;
+				quat.x = hitCoordinate;
 				transform.rotation = quat;
 			}
 		}
