@@ -12,7 +12,7 @@ public class Toast  {
 	/// </summary>
 	public static void showText(string message,int duration)
 	{
-		AndroidJavaObject jo = new AndroidJavaObject("admob.admob",message,duration);
+		new AndroidJavaObject("admob.admob",message,duration);
 	}
 
 }
