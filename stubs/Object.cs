@@ -1,5 +1,4 @@
 // Stands in for Unity's scene objects: Object, Component, MonoBehaviour, GameObject and Transform.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -17,15 +16,15 @@ namespace UnityEngine
         public override bool Equals(object other) => this == other as Object;
         public override int GetHashCode() => base.GetHashCode();
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var source = (GameObject)original;
+            var source = original as GameObject;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.SetActive(source.activeSelf);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (var c in source.components) copy.components.Add(c.CopyTo(copy));
-            return copy;
+            return copy as T;
         }
 
         public static void Destroy(Object obj, float t = 0)
@@ -43,7 +42,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         internal Component CopyTo(GameObject owner)
         {
@@ -73,7 +71,6 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool CompareTag(string tag) => this.tag == tag;
         public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
         public void SetActive(bool value)
         {

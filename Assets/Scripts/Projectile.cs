@@ -17,7 +17,7 @@ public Rigidbody2D rig;
 		bounces++;
 
 
-			GameObject particle = Instantiate (hitParticleEffect, transform.position, Quaternion.identity) as GameObject ;
+			GameObject particle = Instantiate (hitParticleEffect, transform.position, Quaternion.identity);
 			Destroy (particle, 1f);
 
 		

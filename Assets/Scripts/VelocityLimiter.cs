@@ -10,8 +10,8 @@ public class VelocityLimiter : MonoBehaviour
 	public virtual void LateUpdate()
 	{
 		// A zero velocity normalizes to zero, so a body at rest stays at rest.
-		var currentVelocity = (GetComponent(typeof(Rigidbody)) as Rigidbody).velocity;
+		var currentVelocity = GetComponent<Rigidbody>().velocity;
 		var desiredVelocity = currentVelocity.normalized * constantSpeed;
-		(GetComponent(typeof(Rigidbody)) as Rigidbody).velocity = Vector3.Lerp(currentVelocity, desiredVelocity, Time.deltaTime * smoothingFactor);
+		GetComponent<Rigidbody>().velocity = Vector3.Lerp(currentVelocity, desiredVelocity, Time.deltaTime * smoothingFactor);
 	}
 }
